@@ -11,4 +11,5 @@ dotnet build src -o src/bin
 pkill -f fastcgi-mono-server4 || true
 nginx -p "$PWD" -c nginx.conf -s stop 2> /dev/null || true
 nohup fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0.0.1:9000 > /tmp/redeem-fastcgi.log 2>&1 &
+sleep 2
 nginx -p "$PWD" -c nginx.conf
