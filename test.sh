@@ -1,7 +1,7 @@
 #!/bin/bash
 cd "$(dirname "$0")"
-mariadb -e "DROP DATABASE IF EXISTS pos" 2> /dev/null
 bash start.sh > /dev/null || exit 1
+mariadb -e "DROP DATABASE pos" && mariadb < db/schema.sql
 url=http://127.0.0.1:8080/RedeemManagement.aspx
 pass=0 fail=0
 check() { [ "$2" = "$3" ] && pass=$((pass + 1)) || { fail=$((fail + 1)); echo "FAIL $1: '$2' not '$3'"; }; }
