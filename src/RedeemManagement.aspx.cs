@@ -57,12 +57,12 @@ public partial class Redeem_RedeemManagement : System.Web.UI.Page
             }
             if (Request.QueryString.Get("del") != null)
             {
-                strParam = Request.QueryString.Get("del").ToString();
+                strParam = Request.QueryString.Get("del");
                 deleteRedeemManagementData(strParam);
             }
             if (Request.QueryString.Get("stat") != null)
             {
-                strParam = Request.QueryString.Get("stat").ToString();
+                strParam = Request.QueryString.Get("stat");
                 changeStatRedeemManagementData(strParam);
             }
             if (!IsPostBack)
@@ -83,8 +83,8 @@ public partial class Redeem_RedeemManagement : System.Web.UI.Page
 
         for (int intLoop = 0; intLoop < staffStatText.Length; intLoop++)
         {
-            ddListStatus.Items.Insert(intLoop, staffStatText[intLoop].ToString());
-            ddListStatus.Items[intLoop].Value = staffStatValue[intLoop].ToString();
+            ddListStatus.Items.Insert(intLoop, staffStatText[intLoop]);
+            ddListStatus.Items[intLoop].Value = staffStatValue[intLoop];
         }
     }
     protected void createRedeemManagementTable(int lang, int page, String status)
