@@ -78,13 +78,13 @@ public partial class Redeem_RedeemManagement : System.Web.UI.Page
     }
     protected void createDDListStatus()
     {
-        String[] staffStatText = { "All", "Active", "Inactive" };
-        String[] staffStatValue = { "-1", "1", "0" };
+        String[] redeemStatText = { "All", "Active", "Inactive" };
+        String[] redeemStatValue = { "-1", "1", "0" };
 
-        for (int intLoop = 0; intLoop < staffStatText.Length; intLoop++)
+        for (int intLoop = 0; intLoop < redeemStatText.Length; intLoop++)
         {
-            ddListStatus.Items.Insert(intLoop, staffStatText[intLoop]);
-            ddListStatus.Items[intLoop].Value = staffStatValue[intLoop];
+            ddListStatus.Items.Insert(intLoop, redeemStatText[intLoop]);
+            ddListStatus.Items[intLoop].Value = redeemStatValue[intLoop];
         }
     }
     protected void createRedeemManagementTable(int lang, int page, String status)
